@@ -1,0 +1,9 @@
+namespace JAWS.AboutUI
+{
+    public enum RemainingRowStatus
+    {
+        Hidden,
+        Minutes,
+        Upgrades,
+    }
+}
