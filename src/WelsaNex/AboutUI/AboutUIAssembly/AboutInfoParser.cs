@@ -1,7 +1,6 @@
 using System;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using FSLogDotNetCore;
 using JAWS;
 using LocalizerDotNetAPI;
 
