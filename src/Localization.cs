@@ -295,6 +295,7 @@ namespace JAWS.AboutUI.Localization
         public string ManageAccount { get; private set; } = string.Empty;
         public string SignInForDetails { get; private set; } = string.Empty;
         public string SignIn { get; private set; } = string.Empty;
+        public string CloudSync { get; private set; } = string.Empty;
 
         // Methods
         public void Initialize()
@@ -306,6 +307,7 @@ namespace JAWS.AboutUI.Localization
             ManageAccount = GetManageAccount();
             SignInForDetails = GetSignInForDetails();
             SignIn = GetSignIn();
+            CloudSync = GetCloudSync();
         }
 
         private static string GetHeader()
@@ -341,6 +343,11 @@ namespace JAWS.AboutUI.Localization
         private static string GetSignIn()
         {
             return Localizer.Localize("JAWS.AboutUI.Account", "Sign In");
+        }
+
+        private static string GetCloudSync()
+        {
+            return Localizer.Localize("JAWS.AboutUI.Account", "Cloud Sync:");
         }
     }
 

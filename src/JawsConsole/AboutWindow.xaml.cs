@@ -85,7 +85,8 @@ namespace JAWS.AboutUI
             {
                 License_LicenseTextBox, License_EditionTextBox,  License_ExpirationTextBox, License_RemainingTextBox,
                 License_RemoteAccessTextBox, License_TandemDirectTextBox, License_AuthorizationTextBox,
-                License_IssuedByTextBox, License_LicensedToTextBox, License_TestDriversTextBox
+                License_IssuedByTextBox, License_LicensedToTextBox, License_TestDriversTextBox,
+                License_SpecialBrailleDriverTextBox
             };
 
       InitializeWindow();
@@ -205,7 +206,7 @@ namespace JAWS.AboutUI
       }
       else if (LicenseDetails.IsTimedSma)
       {
-        License_Expiration.Text = LicenseStrings.Expiration;
+        License_Expiration.Text = LicenseStrings.MaintenanceAgreementExpiration;
       }
       else if (LicenseDetails.IsAnnualMaintenanceSubscription)
       {
