@@ -52,7 +52,7 @@ namespace AboutUI.Tests
             var account = parsed.Account;
             Assert.Equal((true, true, "ann", "ann@example.com"),
                 (account.IsUserAccountFeatureEnabled, account.UserIsLoggedIn, account.AccountName, account.AccountEmail));
-            Assert.False(account.IsCloudSyncFeatureAvailable);  // the parser stores it negated, for InverseBooleanToVisibilityConverter
+            Assert.True(account.IsCloudSyncFeatureAvailable);
 
             Assert.Equal(("64-bit", "Monitor"), (parsed.System.SystemType, parsed.System.DisplayDevice));
         }
@@ -77,7 +77,10 @@ namespace AboutUI.Tests
         [InlineData("\"AccountName\": \"ann\"", "")]
         public void CloudSyncIsLocalizedOrLeftEmpty(string accountMember, string cloudSync)
         {
-            Assert.Equal(cloudSync, Parse($$"""{ "Account": { {{accountMember}} } }""").Account.CloudSync);
+            var account = Parse($$"""{ "Account": { {{accountMember}} } }""").Account;
+
+            Assert.Equal(cloudSync, account.CloudSync);
+            Assert.False(account.IsCloudSyncFeatureAvailable);  // the field is missing
         }
 
         [Theory]

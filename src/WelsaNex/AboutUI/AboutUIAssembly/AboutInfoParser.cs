@@ -106,7 +106,7 @@ namespace JAWS.AboutUI
                     _accountDetails.UserIsLoggedIn = accountNode["UserIsLoggedIn"]?.GetValue<bool>() ?? false;
                     _accountDetails.AccountName = accountNode["AccountName"]?.GetValue<string>() ?? String.Empty;
                     _accountDetails.AccountEmail = accountNode["AccountEmail"]?.GetValue<string>() ?? String.Empty;
-                    _accountDetails.IsCloudSyncFeatureAvailable = !(accountNode["IsCloudSyncFeatureAvailable"]?.GetValue<bool>() ?? false);
+                    _accountDetails.IsCloudSyncFeatureAvailable = accountNode["IsCloudSyncFeatureAvailable"]?.GetValue<bool>() ?? false;
 
                     bool? cloudSync = accountNode["CloudSync"]?.GetValue<bool>();
                     if (cloudSync.HasValue)
