@@ -256,8 +256,7 @@ namespace JAWS.AboutUI
 
     private void OnUserSignedIn(string accountInfo)
     {
-      AccountDetails deserializedAccountDetails = JsonSerializer.Deserialize(accountInfo, AboutJsonContext.Default.AccountDetails) ?? new AccountDetails();
-      AccountDetails = deserializedAccountDetails;
+      AccountDetails = JsonSerializer.Deserialize(accountInfo, AboutJsonContext.Default.AccountDetails) ?? new AccountDetails();
 
       if (GetSelectedTabItemHeader() == AccountStrings.Header)
       {
